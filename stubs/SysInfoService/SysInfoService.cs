@@ -103,7 +103,17 @@ namespace Ixvevo.Bridge.Stubs
             }
 
             JObject request = JObject.Parse((string)call["request"]);
-            JArray devices = JArray.Parse(File.ReadAllText(devicesPath));
+            JArray devices;
+            try
+            {
+                devices = JArray.Parse(File.ReadAllText(devicesPath));
+            }
+            catch (JsonReaderException error)
+            {
+                // A broken devices file is the service's own failure, not a request that is not JSON.
+                throw new InvalidDataException(error.Message);
+            }
+
             JObject result = new JObject();
             JArray found = new JArray();
             foreach (string[] protocol in Protocols.Where(protocol => (bool)request[protocol[0]]))
